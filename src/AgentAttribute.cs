@@ -29,17 +29,16 @@ namespace AgentAttributeInCSharp
         public static FUNCNETPRO? GetAttributeValue(string name)
         {
             FUNCNETPRO? result = null;
-            // Only the part before the first dot is taken as the type name and the next part as
-            // the method name, so the type must be one Type.GetType resolves from a name without
-            // dots.
-            string[] names = name.Split('.');
-            if (names.Length > 1)
+            // The part after the last dot is taken as the method name and all before it as the
+            // type name, so the type may have a namespace or be assembly-qualified.
+            int dot = name.LastIndexOf('.');
+            if (dot >= 0)
             {
-                Type t = Type.GetType(names[0]);
+                Type t = Type.GetType(name.Substring(0, dot));
                 if (t == null)
                     return result;
                 // GetMethod with just a name looks only at public methods.
-                MethodInfo value = t.GetMethod(names[1]);
+                MethodInfo value = t.GetMethod(name.Substring(dot + 1));
                 if (value == null)
                     return result;
                 AgentAttriInFunction delegateAttriValue = Attribute.GetCustomAttribute(value, typeof(AgentAttriInFunction)) as AgentAttriInFunction;
