@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 namespace AgentAttributeInCSharp
 {
@@ -57,7 +58,7 @@ namespace AgentAttributeInCSharp
             }
             // A method with no AgentAttriInFunction is cached as null too, so reflection runs only
             // once per method.
-            AgentAttriInFunction attriValue = Attribute.GetCustomAttribute(method, typeof(AgentAttriInFunction))as AgentAttriInFunction;
+            AgentAttriInFunction attriValue = Attribute.GetCustomAttributes(method, typeof(AgentAttriInFunction)).FirstOrDefault() as AgentAttriInFunction;
             method2Attri.Add(method, attriValue);
             return attriValue;
         }
